@@ -121,4 +121,30 @@ public class GameServicesManager : MonoBehaviour {
 
     static bool isAvailable;
 
+    void Start()
+    {
+        isAvailable = NPBinding.GameServices.IsAvailable();
+    }
+
+    /// <summary>
+    /// Shows the board of the type for mode and the current DrawCardsOption.
+    /// </summary>
+    public static void ShowLeaderboardUI(LeaderboardType type, int mode)
+    {
+        if (!isAvailable)
+        {
+            return;
+        }
+        NPBinding.GameServices.ShowLeaderboardUI(type == LeaderboardType.HIGHEST_SCORE ? HIGHEST_SCORE_BOARD(mode, DrawCardsOption)
+            : type == LeaderboardType.LOWEST_MOVES ? LOWEST_MOVE_BOARD(mode, DrawCardsOption) : SHORTEST_TIME_BOARD(mode, DrawCardsOption));
+    }
+
+    public static void ShowAchievementUI()
+    {
+        if (isAvailable)
+        {
+            NPBinding.GameServices.ShowAchievementsUI();
+        }
+    }
+
 }

@@ -14,5 +14,7 @@ public class OnClickShowLeaderboardUI : MonoBehaviour, IPointerClickHandler
 
 	public void OnPointerClick (PointerEventData eventData)
 	{
+		SoundController.Instance.PlaySound (soundOnClick);
+		GameServicesManager.ShowLeaderboardUI (leaderboardType, Mode);
 	}
 }

@@ -11,5 +11,7 @@ public class OnClickShowAchievementUI : MonoBehaviour, IPointerClickHandler
 
 	public void OnPointerClick (PointerEventData eventData)
 	{
+		SoundController.Instance.PlaySound (soundOnClick);
+		GameServicesManager.ShowAchievementUI ();
 	}
 }

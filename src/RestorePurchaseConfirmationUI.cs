@@ -15,5 +15,19 @@ public class RestorePurchaseConfirmationUI : MonoBehaviour
 
 	public Button okButton;
 
-		
+	void OnEnable ()
+	{
+		okButton.onClick.AddListener (OnClickOkButton);
+	}
+
+	public void Show (bool restoredRemoveAds)
+	{
+		confirmationUI.SetActive (true);
+		message.text = restoredRemoveAds ? "Remove Ads has been restored." : "There was nothing to restore.";
+	}
+
+	void OnClickOkButton ()
+	{
+		confirmationUI.SetActive (false);
+	}
 }

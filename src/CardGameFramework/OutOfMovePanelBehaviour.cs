@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace CardGameFramework
+{
+	public class OutOfMovePanelBehaviour : MonoBehaviour
+	{
+	}
+}
