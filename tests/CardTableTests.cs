@@ -15,6 +15,8 @@ public class CardTableTests
 
 		Assert.Contains ("sound hint at volume 1\nHintCount text: 2\n8S animator trigger TriggerHint\n9D animator trigger TriggerHint", output);
 		Assert.Equal ("9D KH", Scene.Names (logic.CardsOnTable));
+		Assert.Contains ("sound outOfMove", Scene.Do ("click 8S", "click HintButton"));
+		Assert.Equal (2, CardGamelogic.HintCount);
 	}
 
 	[Fact]
