@@ -72,11 +72,10 @@ namespace VoxelBusters.NativePlugins
 
 		public void RegisterNotificationTypes (NotificationType types) { Host.Print ("notification types registered: " + types); }
 
-		public string ScheduleLocalNotification (CrossPlatformNotification notification)
+		public void ScheduleLocalNotification (CrossPlatformNotification notification)
 		{
 			Pending.Add (notification);
 			Host.Print (string.Format ("notification scheduled: \"{0}\" titled \"{1}\" at {2:u}, repeat {3}", notification.AlertBody, notification.AndroidProperties.ContentTitle, notification.FireDate, notification.RepeatInterval));
-			return Pending.Count.ToString ();
 		}
 	}
 
