@@ -20,7 +20,7 @@ public class IAPController : MonoBehaviour
 
 	public RestorePurchaseConfirmationUI restoreConfirmation;
 
-	void OnEnable ()
+	void Awake ()
 	{
 		removeAdsButton.onClick.AddListener (OnClickRemoveAds);
 		restoreButton.onClick.AddListener (OnClickRestore);

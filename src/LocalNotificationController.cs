@@ -72,6 +72,11 @@ public class LocalNotificationController : MonoBehaviour
 		GameSettings.OnNotificationSettingChange -= GameSettings_OnNotificationSettingChange;
 	}
 
+	void OnDestroy ()
+	{
+		UIManager.OnChangeUIStateEvent -= UIManager_OnChangeUIStateEvent;
+	}
+
 	void GameSettings_OnNotificationSettingChange (bool notificationOn)
 	{
 		// Pending notifications are cancelled first, so turning off leaves none and turning on

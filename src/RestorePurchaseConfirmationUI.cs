@@ -15,7 +15,7 @@ public class RestorePurchaseConfirmationUI : MonoBehaviour
 
 	public Button okButton;
 
-	void OnEnable ()
+	void Awake ()
 	{
 		okButton.onClick.AddListener (OnClickOkButton);
 	}

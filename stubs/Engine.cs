@@ -123,6 +123,8 @@ namespace UnityEngine
 			if (activeSelf)
 				foreach (Component component in components.ToList ())
 					component.Call ("OnDisable");
+			foreach (Component component in components.ToList ())
+				component.Call ("OnDestroy");
 			activeSelf = false;
 			if (print)
 				Host.Print (name + " destroyed");
@@ -395,6 +397,8 @@ namespace UnityEngine.Events
 		List<UnityAction> m_listeners = new List<UnityAction> ();
 
 		public void AddListener (UnityAction listener) { m_listeners.Add (listener); }
+
+		public void RemoveListener (UnityAction listener) { m_listeners.Remove (listener); }
 
 		public void Invoke ()
 		{

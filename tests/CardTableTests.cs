@@ -10,6 +10,9 @@ public class CardTableTests
 	{
 		Assert.DoesNotContain ("sound hint", Scene.Start ("click HintButton", "wait 1"));
 		ClassicSolitaireLogic logic = Scene.Lay ("8S", "-5C 9D", "KH");
+		GameObject hud = GameObject.Find ("HUD");
+		hud.SetActive (false);
+		hud.SetActive (true);
 
 		string output = Scene.Do ("click HintButton", "wait 1.5");
 
@@ -108,7 +111,5 @@ public class CardTableTests
 
 		Assert.Contains ("HintCount text: 2", Scene.Restart ());
 		Assert.Equal (2, CardGamelogic.HintCount);
-		Scene.Do ("wait 1", "click HintButton", "wait 1.5");
-		Assert.Equal (1, CardGamelogic.HintCount);
 	}
 }

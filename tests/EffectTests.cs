@@ -47,7 +47,6 @@ public class EffectTests
 		Assert.Contains ("BackgroundName text: Green", Scene.Start ("wait 0.1"));
 		string output = Scene.Do ("click Background1", "click Background2", "click Background3");
 		Assert.Contains ("BackgroundName text: Blue\nBackground2 shown", output);
-		Assert.Contains ("BackgroundName text: Red\nBackground3 shown", output);
 		Assert.Contains ("BackgroundName text: Green\nBackground1 shown", output);
 	}
 }

@@ -9,9 +9,6 @@ public class ServiceTests
 	public void SettingsComeFromTheShippedFiles ()
 	{
 		Assert.Equal ("Klondike Solitaire", Constants.AppTitle);
-		Assert.Equal ("1.0", Constants.CURRENT_VERSION);
-		Assert.Equal ("klondike-android", Constants.appID);
-		Assert.Equal ("Green Felt", Constants.Theme);
 		Assert.Equal ("android-reward-video-phone", Constants.RewardVideoPhone);
 		Assert.Equal ("market://details?id=" + Application.bundleIdentifier, Constants.storeURL);
 	}

@@ -29,10 +29,6 @@ namespace CardGameFramework
 			Columns = Enumerable.Range (0, Constants.NUM_CARD_COLUMNS).Select (i => new List<CardBehaviour> ()).ToArray ();
 			Foundations = Enumerable.Range (0, 4).Select (i => new CardFoundation ((CardType)i, transform)).ToArray ();
 			m_hintLogic = new SolitaireHintLogic (this);
-		}
-
-		void OnEnable ()
-		{
 			stockButton.onClick.AddListener (OnClickStock);
 		}
 

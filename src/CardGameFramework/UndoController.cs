@@ -13,7 +13,7 @@ namespace CardGameFramework
 
 		public static event Action OnOutOfUndoPress;
 
-		void OnEnable ()
+		void Awake ()
 		{
 			for (int i = 0; i < UndoButtons.Length; i++)
 				UndoButtons [i].onClick.AddListener (Undo);
