@@ -65,7 +65,7 @@ public class HintController : MonoBehaviour
 			HintButtons [i].onClick.AddListener (ShowHint);
 		}
 
-		CardGamelogic.IncreasementHintCounterEvent += CardGamelogic_IncreasementHintCounterEvent;
+		CardGamelogic.HintCountChangedEvent += CardGamelogic_HintCountChangedEvent;
 
 		IAPController.OnFinishPurchasedRemoveAd += IAPController_OnFinishPurchasedRemoveAd;
 
@@ -74,7 +74,7 @@ public class HintController : MonoBehaviour
 
 	void OnDisable ()
 	{
-		CardGamelogic.IncreasementHintCounterEvent -= CardGamelogic_IncreasementHintCounterEvent;
+		CardGamelogic.HintCountChangedEvent -= CardGamelogic_HintCountChangedEvent;
 		IAPController.OnFinishPurchasedRemoveAd -= IAPController_OnFinishPurchasedRemoveAd;
 		for (int i = 0; i < HintButtons.Length; i++)
 			HintButtons [i].onClick.RemoveListener (ShowHint);
@@ -90,7 +90,7 @@ public class HintController : MonoBehaviour
 			hintCountText [i].transform.parent.gameObject.SetActive (false);
 	}
 
-	void CardGamelogic_IncreasementHintCounterEvent (int count)
+	void CardGamelogic_HintCountChangedEvent (int count)
 	{
 		// A refill to exactly HINT_COUNT counts up from 1 in 0.1 s steps, e.g. 3 hints take about
 		// 0.3 s; other values show at once.

@@ -14,13 +14,13 @@ namespace CardGameFramework
 
 		public static int UndoCount = UNDO_COUNT;
 
-		public static event Action<int> IncreasementHintCounterEvent;
+		public static event Action<int> HintCountChangedEvent;
 
 		public static event Action<CardGamelogic> CardMovedToPileEvent;
 
 		static int m_hintCount = HINT_COUNT;
 
-		// Does not go down while hints are unlimited; each change raises IncreasementHintCounterEvent.
+		// Does not go down while hints are unlimited; each change raises HintCountChangedEvent.
 		public static int HintCount {
 			get {
 				return m_hintCount;
@@ -29,8 +29,8 @@ namespace CardGameFramework
 				if (UnLimitHint && value < m_hintCount)
 					return;
 				m_hintCount = value;
-				if (IncreasementHintCounterEvent != null)
-					IncreasementHintCounterEvent (m_hintCount);
+				if (HintCountChangedEvent != null)
+					HintCountChangedEvent (m_hintCount);
 			}
 		}
 
