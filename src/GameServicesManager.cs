@@ -52,7 +52,7 @@ public class GameServicesManager : MonoBehaviour {
     /// -1 marks a counter as not yet read from PlayerPrefs; the first get or set loads it.
     /// </summary>
     private int numberOfClassicGameWin = -1;
-    private int numberofStrategyGameWin = -1;
+    private int numberOfStrategyGameWin = -1;
 
     public enum LeaderboardType
     {
@@ -97,25 +97,25 @@ public class GameServicesManager : MonoBehaviour {
     {
         get
         {
-            if (numberofStrategyGameWin == -1)
+            if (numberOfStrategyGameWin == -1)
             {
-                numberofStrategyGameWin = PlayerPrefs.GetInt(
+                numberOfStrategyGameWin = PlayerPrefs.GetInt(
                     "NumberOfStrategyGameWin", 0);
             }
-            return numberofStrategyGameWin;
+            return numberOfStrategyGameWin;
         }
         set
         {
-            if (numberofStrategyGameWin == -1)
+            if (numberOfStrategyGameWin == -1)
             {
-                numberofStrategyGameWin = PlayerPrefs.GetInt(
+                numberOfStrategyGameWin = PlayerPrefs.GetInt(
                     "NumberOfStrategyGameWin", 0);
             }
-            if (numberofStrategyGameWin < value)
+            if (numberOfStrategyGameWin < value)
             {
-                numberofStrategyGameWin = value;
+                numberOfStrategyGameWin = value;
             }
-            PlayerPrefs.SetInt("NumberOfStrategyGameWin", numberofStrategyGameWin);
+            PlayerPrefs.SetInt("NumberOfStrategyGameWin", numberOfStrategyGameWin);
         }
     }
 
