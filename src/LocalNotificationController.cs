@@ -24,10 +24,10 @@ public class LocalNotificationController : MonoBehaviour
             if (!m_nextLocalNotifSchedule.HasValue)
             {
                 // With no saved value, the default is now plus the server-supplied delay.
-                DateTime now = DateTime.Now.AddSeconds(ServerDataController.Instance.SecondsToFireLocalNotification);
+                DateTime defaultSchedule = DateTime.Now.AddSeconds(ServerDataController.Instance.SecondsToFireLocalNotification);
 
 				// Stored as text with DateTime.ToString and read back with DateTime.Parse.
-				string scheduledDateString = PlayerPrefs.GetString("NextScheduleNotif", now.ToString());
+				string scheduledDateString = PlayerPrefs.GetString("NextScheduleNotif", defaultSchedule.ToString());
 
 				m_nextLocalNotifSchedule = DateTime.Parse(scheduledDateString);
             }
